@@ -305,8 +305,10 @@ namespace MILFirmwareUpdater
 
         private void UpdateItem(BoardInfo bInfo, DataGridViewRow bRow, bool? bRefresh = true)
         {
-            // A row shows as checked only if the board needs an update and was selected.
-            bRow.Cells["UpdateFirmwareChk"].Value = (bInfo.UpdateRequired && bInfo.UpdateChecked);
+            // A row shows as checked only if the board needs an update and was selected. The cell is
+            // written only when that changes: Mono raises CellValueChanged even for the same value.
+            if (!Equals(bRow.Cells["UpdateFirmwareChk"].Value, bInfo.UpdateRequired && bInfo.UpdateChecked))
+                bRow.Cells["UpdateFirmwareChk"].Value = (bInfo.UpdateRequired && bInfo.UpdateChecked);
             SetBoardStatus(bRow, bInfo.Status);
             bRow.Cells["BoardName"].Value = bInfo.BoardName;
             bRow.Cells["SerialNb"].Value = bInfo.SerialNb;
