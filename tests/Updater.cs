@@ -78,19 +78,23 @@ namespace FirmwareUpdater.Tests
         }
 
         /// <summary>
-        /// Waits for the dialog or message box with the given title.
+        /// Waits for the dialog or message box with the given title to be shown.
         /// </summary>
         public Form Dialog(string sTitle)
         {
             Form oDialog = null;
-            Wait(() => (oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(oOpen => oOpen.Text == sTitle)) != null);
+            Wait(() => (oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(oOpen => oOpen.Text == sTitle && oOpen.Visible)) != null);
             return oDialog;
         }
 
+        /// <summary>
+        /// Closes the dialog with oResult, and waits until it is hidden.
+        /// </summary>
         public void Answer(string sTitle, DialogResult oResult)
         {
             Form oDialog = Dialog(sTitle);
-            oDialog.Invoke((Action)(() => oDialog.DialogResult = oResult));
+            oDialog.BeginInvoke((Action)(() => oDialog.DialogResult = oResult));
+            Wait(() => !oDialog.Visible);
         }
 
         /// <summary>
