@@ -24,12 +24,14 @@ namespace FirmwareUpdater.Tests
         public static readonly string Stubs = FindStubs(AppDomain.CurrentDomain.BaseDirectory);
         public readonly string BoardFile = Path.GetTempFileName();
         public readonly string ShutdownLog = Path.GetTempFileName();
-        public readonly MILFirmwareUpdater.FirmwareUpdater Form;
+        public MILFirmwareUpdater.FirmwareUpdater Form;
         public Process Other;
         private readonly Thread m_Thread;
 
         static Updater()
         {
+            // Mono's X input method crashes when dialogs run on threads other than the window's.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
             Environment.SetEnvironmentVariable("PATH", Stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
@@ -43,9 +45,8 @@ namespace FirmwareUpdater.Tests
             m_Thread = new Thread(() => Program.Main(args));
             m_Thread.SetApartmentState(ApartmentState.STA);
             m_Thread.Start();
-            MILFirmwareUpdater.FirmwareUpdater oForm = null;
-            Wait(() => (oForm = Application.OpenForms.OfType<MILFirmwareUpdater.FirmwareUpdater>().FirstOrDefault()) != null);
-            Form = oForm;
+            // A silent run may close its window before it is seen.
+            Wait(() => (Form = Application.OpenForms.OfType<MILFirmwareUpdater.FirmwareUpdater>().FirstOrDefault()) != null || !m_Thread.IsAlive);
         }
 
         public DataGridView Grid => (DataGridView)Find("BoardListDGV");
@@ -128,7 +129,7 @@ namespace FirmwareUpdater.Tests
                     // A form was opened or closed meanwhile.
                 }
             }
-            throw new TimeoutException();
+            throw new TimeoutException("Open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(oOpen => oOpen.Text + (oOpen.Visible ? "" : " (hidden)"))));
         }
 
         /// <summary>
