@@ -71,6 +71,7 @@ namespace MILFirmwareUpdater
             this.BoardListDGV.TabIndex = 0;
             this.BoardListDGV.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.BoardListDGV_CellValueChanged);
             this.BoardListDGV.CurrentCellDirtyStateChanged += new System.EventHandler(this.BoardListDGV_CurrentCellDirtyStateChange);
+            this.BoardListDGV.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.BoardListDGV_CurrentCellDirtyStateChange);
             this.BoardListDGV.SelectionChanged += new System.EventHandler(this.BoardListDGV_SelectionChanged);
             // 
             // UpdateFirmwareChk

@@ -170,11 +170,12 @@ namespace MILFirmwareUpdater
 
         /// <summary>
         /// Commits the edit as soon as a checkbox is toggled, so CellValueChanged fires at once
-        /// instead of when the cell loses focus.
+        /// instead of when the cell loses focus. Mono raises only CellContentClick for a toggled
+        /// checkbox, without marking the cell dirty, so that event comes here too.
         /// </summary>
         private void BoardListDGV_CurrentCellDirtyStateChange(object sender, EventArgs e)
         {
-            if (BoardListDGV.IsCurrentCellDirty)
+            if (BoardListDGV.IsCurrentCellDirty || BoardListDGV.IsCurrentCellInEditMode)
             {
                 BoardListDGV.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }

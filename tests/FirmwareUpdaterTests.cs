@@ -78,11 +78,11 @@ namespace FirmwareUpdater.Tests
                 Assert.Equal(new object[] { false, false, false, false, false, false }, oUpdater.Column("UpdateFirmwareChk"));
                 Assert.False(oUpdater.Ui(() => oUpdater.Find("UpdateBtn").Enabled));
 
-                oUpdater.Ui(() => oUpdater.Grid.Rows[1].Cells[0].Value = true);
+                oUpdater.Tick(1);
                 Assert.Equal(new object[] { false, true, false, false, false, false }, oUpdater.Column("UpdateFirmwareChk"));
                 Assert.True(oUpdater.Ui(() => oUpdater.Find("UpdateBtn").Enabled));
 
-                oUpdater.Ui(() => oUpdater.Grid.Rows[1].Cells[0].Value = false);
+                oUpdater.Tick(1);
                 Assert.False(oUpdater.Ui(() => oUpdater.Find("UpdateBtn").Enabled));
 
                 oUpdater.Click("CheckAllBtn");
@@ -163,7 +163,7 @@ namespace FirmwareUpdater.Tests
             {
                 oUpdater.Column("BoardName");
                 oUpdater.Click("UncheckAllBtn");
-                oUpdater.Ui(() => oUpdater.Grid.Rows[3].Cells[0].Value = true);
+                oUpdater.Tick(3);
                 Assert.Equal(new object[] { false, false, true, true, true, true }, oUpdater.Column("UpdateFirmwareChk"));
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -55,6 +56,15 @@ namespace FirmwareUpdater.Tests
         public Control Find(string sName) => Form.Controls.Find(sName, true)[0];
 
         public void Click(string sButton) => Ui(() => ((Button)Find(sButton)).PerformClick());
+
+        /// <summary>
+        /// Clicks the row's tick box as the user does: the grid toggles it, then raises CellContentClick.
+        /// </summary>
+        public void Tick(int iRow) => Ui(() =>
+        {
+            Grid.CurrentCell = Grid.Rows[iRow].Cells[0];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { new DataGridViewCellEventArgs(0, iRow) });
+        });
 
         public string ShutdownRequest
         {
