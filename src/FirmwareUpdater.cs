@@ -55,7 +55,9 @@ namespace MILFirmwareUpdater
         private void UpgradeBtn_Click(object sender, EventArgs e)
         {
             // The update runs off the UI thread, so every control change it makes goes through the
-            // BeginInvoke helpers below.
+            // BeginInvoke helpers below. Its dialogs are not modal to this form, so the form stays
+            // disabled until the update ends, and a second click cannot start a second update.
+            Enable(false);
             Thread oThread = new Thread(UpdateSelectedBoards);
             oThread.Start();
         }
@@ -141,6 +143,7 @@ namespace MILFirmwareUpdater
                 }
                 EnableWindowComponents(true);
             }
+            Enable(true);
             // If the user cancels in interactive mode, bExit is false and the form stays open.
             CloseUpdater(bExit);
         }

@@ -98,12 +98,14 @@ namespace FirmwareUpdater.Tests
             {
                 oUpdater.StartProgramUsingMil();
                 oUpdater.Column("BoardName");
-                oUpdater.Click("UpdateBtn");
+                // A second click, as in a double click, starts no second update.
+                oUpdater.Ui(() => { Button oUpdate = (Button)oUpdater.Find("UpdateBtn"); oUpdate.PerformClick(); oUpdate.PerformClick(); });
                 Assert.NotEmpty(((ListBox)oUpdater.Dialog(Updater.AppRunningTitle).Controls.Find("ProgramsLst", true)[0]).Items);
                 oUpdater.Answer(Updater.AppRunningTitle, DialogResult.OK);
                 oUpdater.Answer(Updater.Warning, DialogResult.OK);
 
                 oUpdater.Dialog(Updater.RebootTitle);
+                Assert.Equal(new[] { Updater.RebootTitle }, oUpdater.Ui(() => Application.OpenForms.Cast<Form>().Where(oOpen => oOpen.Visible && oOpen != oUpdater.Form).Select(oOpen => oOpen.Text).ToArray()));
                 Assert.Equal(new object[] { "Up-to-date", "Updated", "Updated", "Updated", "Updated", "Updated" }, oUpdater.Column("Status"));
                 Assert.False(oUpdater.Ui(() => oUpdater.Find("CloseBtn").Enabled));
                 Assert.DoesNotContain("1.4", File.ReadAllText(oUpdater.BoardFile));

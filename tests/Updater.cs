@@ -55,7 +55,14 @@ namespace FirmwareUpdater.Tests
 
         public Control Find(string sName) => Form.Controls.Find(sName, true)[0];
 
-        public void Click(string sButton) => Ui(() => ((Button)Find(sButton)).PerformClick());
+        /// <summary>
+        /// Clicks the button once it can be clicked: the form is disabled until an update has ended.
+        /// </summary>
+        public void Click(string sButton)
+        {
+            Wait(() => Ui(() => Find(sButton).CanSelect));
+            Ui(() => ((Button)Find(sButton)).PerformClick());
+        }
 
         /// <summary>
         /// Clicks the row's tick box as the user does: the grid toggles it, then raises CellContentClick.
