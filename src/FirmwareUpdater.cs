@@ -109,8 +109,8 @@ namespace MILFirmwareUpdater
                 // cancelling it also skips the warning and the update.
                 if (oProgList.Count >= 1)
                 {
-                    global::FirmwareUpdater.AppRunning oAppDig = new AppRunning();
-                    oRes = oAppDig.ShowDialog();
+                    AppRunning oAppDlg = new AppRunning();
+                    oRes = oAppDlg.ShowDialog();
                 }
                 if (oRes == DialogResult.OK)
                 {
@@ -131,7 +131,7 @@ namespace MILFirmwareUpdater
                 }
                 else if (!m_Silent)
                 {
-                    global::FirmwareUpdater.RebootDialog oReboot = new RebootDialog();
+                    RebootDialog oReboot = new RebootDialog();
                     DialogResult res = oReboot.ShowDialog();
 
                     if (res == DialogResult.OK)
@@ -285,20 +285,17 @@ namespace MILFirmwareUpdater
         /// </summary>
         public void UpdateItems()
         {
-            BoardInfo oBoardInfo;
-
             foreach (BoardInfo itBoard in m_BoardList)
             {
-                oBoardInfo = itBoard;
                 // For each Mil board in BoardList.
                 foreach (DataGridViewRow itBoardRow in BoardListDGV.Rows)
                 {
                     // Find the corresponding row in the DataGridView
                     // (using the board name to do so)
-                    if (itBoardRow.Cells["BoardName"].Value.ToString() == oBoardInfo.BoardName)
+                    if (itBoardRow.Cells["BoardName"].Value.ToString() == itBoard.BoardName)
                     {
                         // Update the row.
-                        UpdateItem(oBoardInfo, itBoardRow, false);
+                        UpdateItem(itBoard, itBoardRow, false);
                     }
                 }
             }
