@@ -189,9 +189,8 @@ namespace MILFirmwareUpdater
             // A negative index means a header cell, which holds no board.
             if (e.ColumnIndex >= 0 && e.RowIndex >= 0)
             {
-                // ColumnIndex is the collection index, so user column reordering does not change
-                // it; column 0 is UpdateFirmwareChk.
-                if (e.ColumnIndex == 0)
+                // ColumnIndex is the collection index, so user column reordering does not change it.
+                if (e.ColumnIndex == UpdateFirmwareChk.Index)
                 {
                     DataGridViewCell oCell;
                     bool bCheckRelatedBoards;
@@ -231,7 +230,7 @@ namespace MILFirmwareUpdater
                     // The Update button is enabled only while at least one row is checked.
                     foreach(DataGridViewRow oRow in BoardListDGV.Rows)
                     {
-                        if ((bool)oRow.Cells[0].Value == true)
+                        if ((bool)oRow.Cells["UpdateFirmwareChk"].Value)
                         {
                             bEnable = true;
                             break;
