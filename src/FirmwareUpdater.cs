@@ -312,12 +312,8 @@ namespace MILFirmwareUpdater
             SetBoardStatus(bRow, bInfo.Status);
             bRow.Cells["BoardName"].Value = bInfo.BoardName;
             bRow.Cells["SerialNb"].Value = bInfo.SerialNb;
-            // A null bRefresh is treated like false.
-            if (bRefresh.HasValue)
-            {
-                if (bRefresh.Value == true)
-                    bRow.DataGridView.Refresh();
-            }
+            if (bRefresh == true)
+                bRow.DataGridView.Refresh();
             // Boards that need no update cannot be checked by the user.
             bRow.ReadOnly = !bInfo.UpdateRequired;
         }
