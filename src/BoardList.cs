@@ -102,7 +102,7 @@ namespace FirmwareUpdater
         /// its status in the form as it goes. The boards whose write failed are named in a message box,
         /// or on standard error in silent mode.
         /// </summary>
-        public void UpdateSeletedBoards(bool bSilent)
+        public void UpdateSelectedBoards(bool bSilent)
         {
             long lAppId = MIL.M_NULL;
             List<string> oFailedBoards = new List<string>();

@@ -123,7 +123,7 @@ namespace MILFirmwareUpdater
                 // Controls stay disabled while firmware is written, so the selection cannot change
                 // mid-update; they are re-enabled below.
                 EnableWindowComponents(false);
-                m_BoardList.UpdateSeletedBoards(m_Silent);
+                m_BoardList.UpdateSelectedBoards(m_Silent);
 
                 if (m_BoardList.ShutdownWhenComplete)
                 {

@@ -220,7 +220,7 @@ namespace FirmwareUpdater.Tests
             {
                 oUpdater.Column("BoardName");
                 File.WriteAllText(oUpdater.BoardFile, "");
-                Thread oUpdate = new Thread(() => oUpdater.Form.m_BoardList.UpdateSeletedBoards(true));
+                Thread oUpdate = new Thread(() => oUpdater.Form.m_BoardList.UpdateSelectedBoards(true));
                 Console.SetError(oReport);
                 oUpdate.Start();
                 bool bEnded = oUpdate.Join(10000);
